@@ -1,4 +1,5 @@
 using RSLink.SQLBK;
+using _001_SQLBK.Classes;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,13 +15,13 @@ namespace _001_SQLBK
         /// </summary>
         IEnumerable<string> all_Databases;
 
-        private RSLink.Modules.Fun_Encrypter funEncrypter = new RSLink.Modules.Fun_Encrypter();
+        private Fun_Encrypter funEncrypter = new Fun_Encrypter();
         private Settings _settings = new Settings();
         private ServiceConfig _serviceConfig = new ServiceConfig();
 
         private Fun_Settings funSettings = new Fun_Settings();
         private Fun_ServiceConfig funSericeConfig = new Fun_ServiceConfig();
-        private RSLink.Modules.Fun_SQLServer funSQL2 = new RSLink.Modules.Fun_SQLServer();
+        private Fun_SQLServer funSQL2 = new Fun_SQLServer();
 
         /// <summary>
         /// The same key must decrypt what an earlier save encrypted, so changing it makes stored

@@ -37,6 +37,7 @@ namespace _001_SQLBK.Classes
 
         public string DecryptString_AES(string key, string cipherText)
         {
+            if (string.IsNullOrEmpty(cipherText)) return string.Empty;
             byte[] iv = new byte[16];
             byte[] buffer = System.Convert.FromBase64String(cipherText);
 

@@ -1,3 +1,4 @@
+using RSLink.SQLBK;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
@@ -11,7 +12,7 @@ namespace _001_SQLBK.Classes
     internal class Fun_SQLServer
     {
         Fun_Encrypter funEncrypter = new Fun_Encrypter();
-        private string key = "PLACEHOLDER_AES_KEY_32_CHARS_XXX";
+        private string key = "YOUR-32-CHARACTER-ENCRYPTION-KEY";
 
         private SqlConnection sqlConnection;
         private string connectionString = string.Empty;

@@ -1,3 +1,4 @@
+using RSLink.SQLBK;
 using System;
 using System.Data.SqlClient;
 
@@ -6,7 +7,7 @@ namespace _001_SQLBK.Classes
     internal class Fun_SQLServer_BK
     {
         Fun_Encrypter funEncrypter = new Fun_Encrypter();
-        private string key = "PLACEHOLDER_AES_KEY_32_CHARS_XXX";
+        private string key = "YOUR-32-CHARACTER-ENCRYPTION-KEY";
         public bool completedTask;
         public void Connect(Settings _settings)
         {

@@ -1,3 +1,4 @@
+using RSLink.SQLBK;
 using System;
 using System.IO;
 using Newtonsoft.Json;
@@ -49,7 +50,7 @@ namespace _001_SQLBK.Classes
             try
             {
                 string jsonSettings = JsonConvert.SerializeObject(settings, Formatting.Indented);
-                File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "settings.json"), jsonSettings);
+                File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Settings.json"), jsonSettings);
                 return true;
             }
             catch
