@@ -9,29 +9,10 @@ using Xunit;
 namespace SQLBK.Tests
 {
     /// <summary>
-    /// The Config window's jobs without a server. Each test starts with no settings beside the
-    /// program and removes what it wrote.
+    /// The Config window's jobs without a server.
     /// </summary>
-    public class ConfigFormTests : IDisposable
+    public class ConfigFormTests : WindowTests
     {
-        static readonly string Beside = AppDomain.CurrentDomain.BaseDirectory;
-        static readonly string SettingsFile = Path.Combine(Beside, "Settings.json");
-        static readonly string ServiceConfigFile = Path.Combine(Beside, "ServiceConfig.json");
-
-        public ConfigFormTests() => Dispose();
-
-        public void Dispose()
-        {
-            File.Delete(SettingsFile);
-            File.Delete(ServiceConfigFile);
-        }
-
-        static ConfigForm Start()
-        {
-            var form = new ConfigForm();
-            form.Show();
-            return form;
-        }
 
         [Fact]
         public void FirstStartWritesTheDefaultsAndShowsThem()

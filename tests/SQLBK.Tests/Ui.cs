@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using _001_SQLBK;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -24,8 +27,9 @@ namespace SQLBK.Tests
                 catch (Exception ex) { error = ex; }
             });
             thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
             thread.Start();
-            thread.Join();
+            if (!thread.Join(TimeSpan.FromMinutes(2))) throw new TimeoutException("The window hangs: a dialog that no test answers stays open");
             if (error != null) throw new Exception("On the UI thread", error);
         }
 
@@ -40,22 +44,26 @@ namespace SQLBK.Tests
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
         }
 
-        /// <summary>Clicks, then answers the modal dialog that the click opens; returns the answer's result.</summary>
+        /// <summary>
+        /// Clicks, then answers each modal dialog that the click opens; returns the answers'
+        /// results, one a line, or null when no dialog opened.
+        /// </summary>
         public static string Answer(Action click, Func<Form, string> answer)
         {
-            string result = null;
+            var answered = new List<Form>();
+            var results = new List<string>();
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && !answered.Contains(f));
                 if (dialog == null) return;
-                timer.Stop();
-                result = answer(dialog);
+                answered.Add(dialog);
+                results.Add(answer(dialog));
             };
             timer.Start();
             click();
             timer.Dispose();
-            return result;
+            return results.Count == 0 ? null : string.Join("\n", results);
         }
 
         /// <summary>Clicks, closes the message box that the click shows and returns its text.</summary>
@@ -67,6 +75,30 @@ namespace SQLBK.Tests
                 box.Close();
                 return text;
             });
+        }
+    }
+
+    /// <summary>
+    /// Each test starts with no settings beside the program and removes what it wrote there.
+    /// </summary>
+    public abstract class WindowTests : IDisposable
+    {
+        protected static readonly string SettingsFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Settings.json");
+        protected static readonly string ServiceConfigFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ServiceConfig.json");
+
+        protected WindowTests() => Dispose();
+
+        public void Dispose()
+        {
+            File.Delete(SettingsFile);
+            File.Delete(ServiceConfigFile);
+        }
+
+        protected static ConfigForm Start()
+        {
+            var form = new ConfigForm();
+            form.Show();
+            return form;
         }
     }
 }
