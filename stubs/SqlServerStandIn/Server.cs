@@ -109,7 +109,8 @@ namespace SqlServerStandIn
                     }
                     else if (type == 0x01)
                     {
-                        Send(stream, Batch(Encoding.Unicode.GetString(message, HeadersLength(message), message.Length - HeadersLength(message)).Trim()));
+                        int headers = HeadersLength(message);
+                        Send(stream, Batch(Encoding.Unicode.GetString(message, headers, message.Length - headers).Trim()));
                     }
                     else if (type == 0x03)
                     {
