@@ -232,6 +232,7 @@ namespace _001_SQLBK
                 textBox_OutputPath.Text = folderPath;
                 _settings.OutputPath = folderPath;
             }
+            openFileDialog.Dispose();
         }
 
         private void Settings_SetGeneral()
@@ -323,10 +324,11 @@ namespace _001_SQLBK
             // Settings_SetGeneral.
             if (funSQL2.TestConnection(_settings))
             {
+                // Copied in first: EnableDatabases can refill the text boxes from _settings.
+                Settings_SetGeneral();
                 // Must run before Settings_SelectingDatabases, which reads the ticks from the list
                 // this can fill.
                 EnableDatabases(true, true);
-                Settings_SetGeneral();
                 Settings_SelectingDatabases(checkBox_BackupAll.Checked);
             }
             else
