@@ -19,6 +19,8 @@ namespace _001_SQLBK.Classes
 
         private List<string> l_Databases = new List<string>();
         public bool completedTask;
+        // Set when the listing or a backup fails, so that BackUpDatabases does not report success
+        private bool failedTask;
         public static int bkPercentage;
         public static string databaseName;
         public void Connect(Settings settings)
@@ -28,7 +30,7 @@ namespace _001_SQLBK.Classes
                 sqlConnection = null;
                 return;
             }
-            string instanceOreNot = @"Server=" + settings.Server + @"\" + settings.Instance + @";User Id=" + settings.Username + @";Password=" + funEncrypter.DecryptString_AES(key, settings.Password) + @";TrustServerCertificate=True;";
+            string instanceOreNot = new SqlConnectionStringBuilder { DataSource = settings.Server + @"\" + settings.Instance, UserID = settings.Username, Password = funEncrypter.DecryptString_AES(key, settings.Password), TrustServerCertificate = true }.ConnectionString;
 
             sqlConnection = new SqlConnection(instanceOreNot);
         }
@@ -54,18 +56,20 @@ namespace _001_SQLBK.Classes
             }
             catch (Exception ex)
             {
+                failedTask = true;
                 MessageBox.Show("Error: " + ex.Message);
             }
             finally
             {
-                // Close the connection
-                sqlConnection.Close();
+                // Close the connection; Connect leaves none without a user name or password
+                sqlConnection?.Close();
             }
             return l_Databases;
         }
 
         public void BackUpDatabases(Settings _settings)
         {
+            failedTask = false;
             List<string> l_Databases = GetDatabasesAll(_settings);
             completedTask = false;
             foreach (string database in l_Databases)
@@ -104,6 +108,9 @@ namespace _001_SQLBK.Classes
                     Console.WriteLine($"Backup was saved to the following location:\n{backupFilePath}");
                 }
             }
+            // The errors have been shown; a failed run is neither reported nor flagged as completed
+            if (failedTask) return;
+
             // Show message
             MessageBox.Show("Backup completed successfully.");
 
@@ -127,6 +134,7 @@ namespace _001_SQLBK.Classes
             }
             catch (Exception ex)
             {
+                failedTask = true;
                 MessageBox.Show("Error: " + ex.Message);
             }
             finally
@@ -141,7 +149,7 @@ namespace _001_SQLBK.Classes
             try
             {
 
-                using (var sqlConnection = new SqlConnection(@"Server = " + _settings.Server + "\\" + _settings.Instance + @";User Id = " + _settings.Username + @";Password = " + funEncrypter.DecryptString_AES(key, _settings.Password) + @";"))
+                using (var sqlConnection = new SqlConnection(new SqlConnectionStringBuilder { DataSource = _settings.Server + "\\" + _settings.Instance, UserID = _settings.Username, Password = funEncrypter.DecryptString_AES(key, _settings.Password) }.ConnectionString))
                 {
                     string cmdText = "select 1";
                     Console.WriteLine("Executing: {0}", cmdText);

@@ -34,7 +34,7 @@ namespace _001_SQLBK.Classes
         {
             try
             {
-                using (var sqlConnection = new SqlConnection(@"Server = " + _settings.Server + "\\" + _settings.Instance + @";User Id = " + _settings.Username + @";Password = " + funEncrypter.DecryptString_AES(key, _settings.Password) + @";"))
+                using (var sqlConnection = new SqlConnection(new SqlConnectionStringBuilder { DataSource = _settings.Server + "\\" + _settings.Instance, UserID = _settings.Username, Password = funEncrypter.DecryptString_AES(key, _settings.Password) }.ConnectionString))
                 {
                     string cmdText = "select 1";
                     Console.WriteLine("Executing: {0}", cmdText);

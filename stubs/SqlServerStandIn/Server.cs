@@ -299,7 +299,9 @@ namespace SqlServerStandIn
                 {
                     try
                     {
-                        File.Copy(file, destination, true);
+                        // Not File.Copy: under Mono it copies into a folder found at the destination,
+                        // where SQL Server fails to open the backup device
+                        File.WriteAllBytes(destination, File.ReadAllBytes(file));
                         succeeded = true;
                     }
                     catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException)

@@ -24,7 +24,8 @@ namespace SQLBK.Tests
         {
             Directory.CreateDirectory(Data);
             foreach (string name in Databases) File.WriteAllText(Path.Combine(Data, name + ".mdf"), "database " + name);
-            var server = new Server(0, "SQLEXPRESS", "sa", "secret", Data);
+            // The semicolon in the password must reach the server as part of it, not end it
+            var server = new Server(0, "SQLEXPRESS", "sa", "sec;ret", Data);
             server.Start();
             return server;
         }
@@ -61,9 +62,9 @@ namespace SQLBK.Tests
                 Ui.Find<TextBox>(form, "textBox_Server").Text = "127.0.0.1";
                 Ui.Find<TextBox>(form, "textBox_Instance").Text = "SQLEXPRESS";
                 Ui.Find<TextBox>(form, "textBox_UserName").Text = "sa";
-                Ui.Find<TextBox>(form, "textBox_Password").Text = "secret";
+                Ui.Find<TextBox>(form, "textBox_Password").Text = "sec;ret";
                 Assert.Equal("Succesful Connection", Click(form, "button_TestConnection"));
-                Ui.Find<TextBox>(form, "textBox_Password").Text = "Secret";
+                Ui.Find<TextBox>(form, "textBox_Password").Text = "Sec;ret";
                 Assert.Equal("Failed Connection", Click(form, "button_TestConnection"));
                 form.Close();
             });
@@ -72,7 +73,7 @@ namespace SQLBK.Tests
         [Fact]
         public void ControlDatabasesListsAllButTempdbAndTicksTheSavedOnes()
         {
-            Saved("secret", false, "Sales", "Gone");
+            Saved("sec;ret", false, "Sales", "Gone");
             Ui.Run(() =>
             {
                 var form = Start();
@@ -103,7 +104,7 @@ namespace SQLBK.Tests
         [Fact]
         public void BackUpAllTicksEveryDatabaseAndUntickingEmptiesTheSelection()
         {
-            Saved("secret", false, "Sales");
+            Saved("sec;ret", false, "Sales");
             Ui.Run(() =>
             {
                 var form = Start();
@@ -125,7 +126,7 @@ namespace SQLBK.Tests
         [Fact]
         public void SaveKeepsTheTickedDatabasesAfterAGoodConnectionAndNoneAfterAFailedOne()
         {
-            Saved("secret", false);
+            Saved("sec;ret", false);
             Ui.Run(() =>
             {
                 var form = Start();
@@ -147,12 +148,23 @@ namespace SQLBK.Tests
             JObject saved = JObject.Parse(File.ReadAllText(SettingsFile));
             Assert.False((bool)saved["BackupAll"]);
             Assert.Empty(saved["Databases"]);
+
+            // An edit saved while the database list is still disabled is kept
+            Saved("sec;ret", false);
+            Ui.Run(() =>
+            {
+                var form = Start();
+                Ui.Find<TextBox>(form, "textBox_Server").Text = "localhost";
+                Assert.Equal("Saved settings", Click(form, "button_Save"));
+                form.Close();
+            });
+            Assert.Equal("localhost", (string)JObject.Parse(File.ReadAllText(SettingsFile))["Server"]);
         }
 
         [Fact]
         public void BackUpWritesOneFileForEachSelectedDatabaseButTempdbIntoAMadeFolder()
         {
-            Settings settings = Saved("secret", false, "Sales", "tempdb");
+            Settings settings = Saved("sec;ret", false, "Sales", "tempdb");
             string Backups() => string.Join(",", Directory.GetFiles(settings.OutputPath).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
             if (Directory.Exists(settings.OutputPath)) Directory.Delete(settings.OutputPath, true);
             try
@@ -168,6 +180,22 @@ namespace SQLBK.Tests
                     settings.BackupAll = true;
                     Assert.Equal("Backup completed successfully.", Ui.Message(() => backup.BackUpDatabases(settings)));
                     Assert.Equal("Sales.bak,Stock.bak,master.bak,model.bak,msdb.bak", Backups());
+
+                    // A failed backup, a failed listing or no connection is not reported as success
+                    string Failed()
+                    {
+                        string message = Ui.Message(() => backup.BackUpDatabases(settings));
+                        Assert.DoesNotContain("Backup completed successfully.", message);
+                        Assert.False(backup.completedTask);
+                        return message;
+                    }
+                    File.Delete(Path.Combine(settings.OutputPath, "Stock.bak"));
+                    Directory.CreateDirectory(Path.Combine(settings.OutputPath, "Stock.bak"));
+                    Assert.StartsWith("Error: Cannot open backup device", Failed());
+                    backup.Connect(Saved("wrong", true));
+                    Assert.StartsWith("Error: Login failed for user 'sa'.", Failed());
+                    backup.Connect(new Settings());
+                    Failed();
                 });
             }
             finally
