@@ -20,14 +20,14 @@ namespace _001_SQLBK
         private ServiceConfig _serviceConfig = new ServiceConfig();
 
         private Fun_Settings funSettings = new Fun_Settings();
-        private Fun_ServiceConfig funSericeConfig = new Fun_ServiceConfig();
-        private Fun_SQLServer funSQL2 = new Fun_SQLServer();
+        private Fun_ServiceConfig funServiceConfig = new Fun_ServiceConfig();
+        private Fun_SQLServer funSQLServer = new Fun_SQLServer();
 
         /// <summary>
         /// The same key must decrypt what an earlier save encrypted, so changing it makes stored
         /// passwords and Azure connection strings unreadable.
         /// </summary>
-        private string EncriptKey = "YOUR-32-CHARACTER-ENCRYPTION-KEY";
+        private string EncryptKey = "YOUR-32-CHARACTER-ENCRYPTION-KEY";
 
         public ConfigForm()
         {
@@ -59,9 +59,9 @@ namespace _001_SQLBK
 
         private void LoadServiceConfig()
         {
-            if (funSericeConfig.CreateLoad_ServiceConfig())
+            if (funServiceConfig.CreateLoad_ServiceConfig())
             {
-                _serviceConfig = funSericeConfig._serviceConfig;
+                _serviceConfig = funServiceConfig._serviceConfig;
             }
         }
 
@@ -83,14 +83,14 @@ namespace _001_SQLBK
                 textBox_UserName.Text = _settings.Username;
                 // Password and Azure connection string are stored encrypted, so they must be
                 // decrypted with the same key used in Settings_SetGeneral.
-                textBox_Password.Text = funEncrypter.DecryptString_AES(EncriptKey, _settings.Password);
+                textBox_Password.Text = funEncrypter.DecryptString_AES(EncryptKey, _settings.Password);
 
                 textBox_OutputPath.Text = _settings.OutputPath;
                 textBox_AwsKeyPublic.Text = _settings.AwsKeyPublic;
                 textBox_AwsKeySecret.Text = _settings.AwsKeySecret;
                 textBox_AwsKeyBucket.Text = _settings.AwsKeyBucket;
 
-                textBoxAzureConnectionString.Text = funEncrypter.DecryptString_AES(EncriptKey, _settings.AzureConnectionString);
+                textBoxAzureConnectionString.Text = funEncrypter.DecryptString_AES(EncryptKey, _settings.AzureConnectionString);
                 textBoxAzureContainerName.Text = _settings.AzureContainerName;
                 checkBoxAzureEnabled.Checked = _settings.AzureEnabled;
             }
@@ -105,7 +105,7 @@ namespace _001_SQLBK
             textBox_Server.Text = _settings.Server;
             textBox_Instance.Text = _settings.Instance;
             textBox_UserName.Text = _settings.Username;
-            textBox_Password.Text = funEncrypter.DecryptString_AES(EncriptKey, _settings.Password);
+            textBox_Password.Text = funEncrypter.DecryptString_AES(EncryptKey, _settings.Password);
 
             checkBox_BackupAll.Checked = _settings.BackupAll;
             textBox_OutputPath.Text = _settings.OutputPath;
@@ -115,7 +115,7 @@ namespace _001_SQLBK
         /// Rebuilds the list from the live server, skipping tempdb, and ticks either every database
         /// or only those saved in _settings.Databases.
         /// </summary>
-        private void compareDatabasesToSwow()
+        private void compareDatabasesToShow()
         {
             checkedListBox_Databases.Items.Clear();
             LoadDatabases();
@@ -205,8 +205,8 @@ namespace _001_SQLBK
 
         private void LoadDatabases()
         {
-            funSQL2.Connect(_settings);
-            all_Databases = funSQL2.GetDatabasesAll(_settings);
+            funSQLServer.Connect(_settings);
+            all_Databases = funSQLServer.GetDatabasesAll(_settings);
         }
 
         private void Settings_SearchOutputFolder()
@@ -241,9 +241,9 @@ namespace _001_SQLBK
             _settings.Instance = textBox_Instance.Text;
             _settings.Username = textBox_UserName.Text;
             // Encrypted here, so _settings.Password always holds ciphertext after this call.
-            _settings.Password = funEncrypter.EncryptString_AES(EncriptKey, textBox_Password.Text);
+            _settings.Password = funEncrypter.EncryptString_AES(EncryptKey, textBox_Password.Text);
 
-            _settings.AzureConnectionString = funEncrypter.EncryptString_AES(EncriptKey, textBoxAzureConnectionString.Text);
+            _settings.AzureConnectionString = funEncrypter.EncryptString_AES(EncryptKey, textBoxAzureConnectionString.Text);
             _settings.AzureContainerName = textBoxAzureContainerName.Text;
             _settings.AzureEnabled = checkBoxAzureEnabled.Checked;
         }
@@ -265,10 +265,10 @@ namespace _001_SQLBK
             if (enable)
             {
 
-                if (funSQL2.TestConnection(_settings))
+                if (funSQLServer.TestConnection(_settings))
                 {
 
-                    funSQL2.Connect(_settings);
+                    funSQLServer.Connect(_settings);
 
                     if (onSave != null)
                     {
@@ -277,7 +277,7 @@ namespace _001_SQLBK
                             checkBox_BackupAll.Enabled = enable;
                             checkedListBox_Databases.Enabled = enable;
                             DisplaySettings_Connected();
-                            compareDatabasesToSwow();
+                            compareDatabasesToShow();
                         }
                     }
                     else
@@ -285,7 +285,7 @@ namespace _001_SQLBK
                         checkBox_BackupAll.Enabled = enable;
                         checkedListBox_Databases.Enabled = enable;
                         DisplaySettings_Connected();
-                        compareDatabasesToSwow();
+                        compareDatabasesToShow();
                     }
                 }
                 else
@@ -322,7 +322,7 @@ namespace _001_SQLBK
         {
             // The test uses _settings as last stored, before the text boxes are copied in by
             // Settings_SetGeneral.
-            if (funSQL2.TestConnection(_settings))
+            if (funSQLServer.TestConnection(_settings))
             {
                 // Copied in first: EnableDatabases can refill the text boxes from _settings.
                 Settings_SetGeneral();
@@ -341,7 +341,7 @@ namespace _001_SQLBK
             funSettings.SaveSettings(_settings);
 
             Settings_SetServiceConfig();
-            funSericeConfig.SaveServiceConfig(_serviceConfig);
+            funServiceConfig.SaveServiceConfig(_serviceConfig);
 
 
 
@@ -367,7 +367,7 @@ namespace _001_SQLBK
         private void button_TestConnection_Click(object sender, EventArgs e)
         {
             Settings_SetGeneral();
-            if (funSQL2.TestConnection(_settings))
+            if (funSQLServer.TestConnection(_settings))
             {
                 MessageBox.Show("Succesful Connection", "Test Connection", MessageBoxButtons.OK);
             }
