@@ -50,20 +50,20 @@ namespace _001_SQLBK
             this.buttonSelectDataBases = new System.Windows.Forms.Button();
             this.button_Cancel = new System.Windows.Forms.Button();
             this.label_ChangePassword = new System.Windows.Forms.Label();
-            this.tabControl1 = new System.Windows.Forms.TabControl();
+            this.tabControl_Settings = new System.Windows.Forms.TabControl();
             this.tabPageSQLServer = new System.Windows.Forms.TabPage();
             this.tabPageService = new System.Windows.Forms.TabPage();
             this.maskedTextBoxTimeInterval = new System.Windows.Forms.MaskedTextBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.label_TimeInterval = new System.Windows.Forms.Label();
             this.label_FirstRun = new System.Windows.Forms.Label();
             this.dateTimePickerFirstRun = new System.Windows.Forms.DateTimePicker();
             this.tabPageAzure = new System.Windows.Forms.TabPage();
             this.textBoxAzureContainerName = new System.Windows.Forms.TextBox();
             this.textBoxAzureConnectionString = new System.Windows.Forms.TextBox();
-            this.label2 = new System.Windows.Forms.Label();
-            this.label3 = new System.Windows.Forms.Label();
+            this.label_AzureConnectionString = new System.Windows.Forms.Label();
+            this.label_AzureContainerName = new System.Windows.Forms.Label();
             this.checkBoxAzureEnabled = new System.Windows.Forms.CheckBox();
-            this.tabControl1.SuspendLayout();
+            this.tabControl_Settings.SuspendLayout();
             this.tabPageSQLServer.SuspendLayout();
             this.tabPageService.SuspendLayout();
             this.tabPageAzure.SuspendLayout();
@@ -255,16 +255,16 @@ namespace _001_SQLBK
             this.label_ChangePassword.Text = "Change Password";
             this.label_ChangePassword.Click += new System.EventHandler(this.label_ChangePassword_Click);
             // 
-            // tabControl1
+            // tabControl_Settings
             // 
-            this.tabControl1.Controls.Add(this.tabPageSQLServer);
-            this.tabControl1.Controls.Add(this.tabPageAzure);
-            this.tabControl1.Controls.Add(this.tabPageService);
-            this.tabControl1.Location = new System.Drawing.Point(2, 2);
-            this.tabControl1.Name = "tabControl1";
-            this.tabControl1.SelectedIndex = 0;
-            this.tabControl1.Size = new System.Drawing.Size(821, 498);
-            this.tabControl1.TabIndex = 21;
+            this.tabControl_Settings.Controls.Add(this.tabPageSQLServer);
+            this.tabControl_Settings.Controls.Add(this.tabPageAzure);
+            this.tabControl_Settings.Controls.Add(this.tabPageService);
+            this.tabControl_Settings.Location = new System.Drawing.Point(2, 2);
+            this.tabControl_Settings.Name = "tabControl_Settings";
+            this.tabControl_Settings.SelectedIndex = 0;
+            this.tabControl_Settings.Size = new System.Drawing.Size(821, 498);
+            this.tabControl_Settings.TabIndex = 21;
             // 
             // tabPageSQLServer
             // 
@@ -298,7 +298,7 @@ namespace _001_SQLBK
             // tabPageService
             // 
             this.tabPageService.Controls.Add(this.maskedTextBoxTimeInterval);
-            this.tabPageService.Controls.Add(this.label1);
+            this.tabPageService.Controls.Add(this.label_TimeInterval);
             this.tabPageService.Controls.Add(this.label_FirstRun);
             this.tabPageService.Controls.Add(this.dateTimePickerFirstRun);
             this.tabPageService.Location = new System.Drawing.Point(4, 22);
@@ -318,14 +318,14 @@ namespace _001_SQLBK
             this.maskedTextBoxTimeInterval.TabIndex = 3;
             this.maskedTextBoxTimeInterval.ValidatingType = typeof(System.DateTime);
             // 
-            // label1
+            // label_TimeInterval
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(18, 79);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(68, 13);
-            this.label1.TabIndex = 2;
-            this.label1.Text = "Time Interval";
+            this.label_TimeInterval.AutoSize = true;
+            this.label_TimeInterval.Location = new System.Drawing.Point(18, 79);
+            this.label_TimeInterval.Name = "label_TimeInterval";
+            this.label_TimeInterval.Size = new System.Drawing.Size(68, 13);
+            this.label_TimeInterval.TabIndex = 2;
+            this.label_TimeInterval.Text = "Time Interval";
             // 
             // label_FirstRun
             // 
@@ -348,8 +348,8 @@ namespace _001_SQLBK
             // tabPageAzure
             // 
             this.tabPageAzure.Controls.Add(this.checkBoxAzureEnabled);
-            this.tabPageAzure.Controls.Add(this.label3);
-            this.tabPageAzure.Controls.Add(this.label2);
+            this.tabPageAzure.Controls.Add(this.label_AzureContainerName);
+            this.tabPageAzure.Controls.Add(this.label_AzureConnectionString);
             this.tabPageAzure.Controls.Add(this.textBoxAzureContainerName);
             this.tabPageAzure.Controls.Add(this.textBoxAzureConnectionString);
             this.tabPageAzure.Location = new System.Drawing.Point(4, 22);
@@ -374,23 +374,23 @@ namespace _001_SQLBK
             this.textBoxAzureConnectionString.Size = new System.Drawing.Size(800, 20);
             this.textBoxAzureConnectionString.TabIndex = 23;
             // 
-            // label2
+            // label_AzureConnectionString
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(6, 26);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(91, 13);
-            this.label2.TabIndex = 25;
-            this.label2.Text = "Connection String";
+            this.label_AzureConnectionString.AutoSize = true;
+            this.label_AzureConnectionString.Location = new System.Drawing.Point(6, 26);
+            this.label_AzureConnectionString.Name = "label_AzureConnectionString";
+            this.label_AzureConnectionString.Size = new System.Drawing.Size(91, 13);
+            this.label_AzureConnectionString.TabIndex = 25;
+            this.label_AzureConnectionString.Text = "Connection String";
             // 
-            // label3
+            // label_AzureContainerName
             // 
-            this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(6, 81);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(83, 13);
-            this.label3.TabIndex = 26;
-            this.label3.Text = "Container Name";
+            this.label_AzureContainerName.AutoSize = true;
+            this.label_AzureContainerName.Location = new System.Drawing.Point(6, 81);
+            this.label_AzureContainerName.Name = "label_AzureContainerName";
+            this.label_AzureContainerName.Size = new System.Drawing.Size(83, 13);
+            this.label_AzureContainerName.TabIndex = 26;
+            this.label_AzureContainerName.Text = "Container Name";
             // 
             // checkBoxAzureEnabled
             // 
@@ -407,7 +407,7 @@ namespace _001_SQLBK
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(824, 541);
-            this.Controls.Add(this.tabControl1);
+            this.Controls.Add(this.tabControl_Settings);
             this.Controls.Add(this.button_Cancel);
             this.Controls.Add(this.button_Save);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -416,7 +416,7 @@ namespace _001_SQLBK
             this.Name = "ConfigForm";
             this.Text = "Config";
             this.Load += new System.EventHandler(this.ConfigForm_Load);
-            this.tabControl1.ResumeLayout(false);
+            this.tabControl_Settings.ResumeLayout(false);
             this.tabPageSQLServer.ResumeLayout(false);
             this.tabPageSQLServer.PerformLayout();
             this.tabPageService.ResumeLayout(false);
@@ -450,16 +450,16 @@ namespace _001_SQLBK
         private System.Windows.Forms.Button buttonSelectDataBases;
         private System.Windows.Forms.Button button_Cancel;
         private System.Windows.Forms.Label label_ChangePassword;
-        private System.Windows.Forms.TabControl tabControl1;
+        private System.Windows.Forms.TabControl tabControl_Settings;
         private System.Windows.Forms.TabPage tabPageSQLServer;
         private System.Windows.Forms.TabPage tabPageService;
         private System.Windows.Forms.Label label_FirstRun;
         private System.Windows.Forms.DateTimePicker dateTimePickerFirstRun;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label label_TimeInterval;
         private System.Windows.Forms.MaskedTextBox maskedTextBoxTimeInterval;
         private System.Windows.Forms.TabPage tabPageAzure;
-        private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label label_AzureContainerName;
+        private System.Windows.Forms.Label label_AzureConnectionString;
         private System.Windows.Forms.TextBox textBoxAzureContainerName;
         private System.Windows.Forms.TextBox textBoxAzureConnectionString;
         private System.Windows.Forms.CheckBox checkBoxAzureEnabled;
