@@ -30,9 +30,9 @@ namespace _001_SQLBK.Classes
                 sqlConnection = null;
                 return;
             }
-            string instanceOreNot = new SqlConnectionStringBuilder { DataSource = settings.Server + @"\" + settings.Instance, UserID = settings.Username, Password = funEncrypter.DecryptString_AES(key, settings.Password), TrustServerCertificate = true }.ConnectionString;
+            string connectionStringWithInstance = new SqlConnectionStringBuilder { DataSource = settings.Server + @"\" + settings.Instance, UserID = settings.Username, Password = funEncrypter.DecryptString_AES(key, settings.Password), TrustServerCertificate = true }.ConnectionString;
 
-            sqlConnection = new SqlConnection(instanceOreNot);
+            sqlConnection = new SqlConnection(connectionStringWithInstance);
         }
 
 
@@ -127,10 +127,10 @@ namespace _001_SQLBK.Classes
             {
                 sqlConnection.Open();
                 // Execute the backup query
-                SqlCommand backupCommande = new SqlCommand(backupQuery, sqlConnection);
-                backupCommande.Parameters.AddWithValue("@databaseName", (object)databaseName ?? DBNull.Value);
-                backupCommande.Parameters.AddWithValue("@destinationPath", (object)destinationPath ?? DBNull.Value);
-                backupCommande.ExecuteNonQuery();
+                SqlCommand backupCommand = new SqlCommand(backupQuery, sqlConnection);
+                backupCommand.Parameters.AddWithValue("@databaseName", (object)databaseName ?? DBNull.Value);
+                backupCommand.Parameters.AddWithValue("@destinationPath", (object)destinationPath ?? DBNull.Value);
+                backupCommand.ExecuteNonQuery();
             }
             catch (Exception ex)
             {
